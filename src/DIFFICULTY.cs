@@ -1,0 +1,6 @@
+public enum DIFFICULTY
+{
+    Normal,
+    Hard,
+    Hell,
+}
