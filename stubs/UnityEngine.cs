@@ -111,10 +111,7 @@ namespace UnityEngine {
         public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
-    public class Behaviour : Component {
-    }
-
-    public class MonoBehaviour : Behaviour {
+    public class MonoBehaviour : Component {
         internal bool awake, started;
 
         internal void Call(string method, params object[] args) =>
@@ -155,7 +152,7 @@ namespace UnityEngine {
         public Collider collider;
     }
 
-    public class Camera : Behaviour {
+    public class Camera : Component {
         public static Camera main => Engine.Scene.Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
         // Orthographic, size 5: the camera stands at the screen's centre and the screen is 10 units high.
@@ -169,7 +166,7 @@ namespace UnityEngine {
     public class AudioClip : Object {
     }
 
-    public class AudioSource : Behaviour {
+    public class AudioSource : Component {
         public AudioClip clip;
         public float volume = 1, pitch = 1;
         public bool loop;
