@@ -15,16 +15,14 @@ public class SC_Block : MonoBehaviour {
     void OnCollisionEnter(Collision coll) {
         Vector3 v, ve;
         float rot, pitch;
-        GameObject g = SC_Game.GSC_GAME.MPrefab[0];
+        GameObject g = SC_Game.GSC_GAME.MPrefab[(int)MPREFAB.Ball];
 
-        if (coll.collider.tag.ToString() == "Ball") {
-
-            GameObject BallObj = coll.collider.gameObject;
+        if (coll.collider.tag == "Ball") {
 
             if (gameObject.name == "BlockRed") {
                 v = transform.position;
 
-                // A red block spawns a bonus ball from MPrefab[0] moving at speed bPow in a random
+                // A red block spawns a bonus ball from the Ball prefab moving at speed bPow in a random
                 // direction on the XY plane.
                 GameObject R = (GameObject)Instantiate(g, v, Quaternion.identity);
 
@@ -36,11 +34,11 @@ public class SC_Block : MonoBehaviour {
                 R.GetComponent<Rigidbody>().velocity = ve;
             }
 
-            // Red blocks leave MPrefab[4] where they stood and all others MPrefab[3].
+            // Red blocks leave ParticleDelta2 where they stood and all others ParticleDelta.
             if (gameObject.name == "BlockRed") {
-                g = SC_Game.GSC_GAME.MPrefab[4];
+                g = SC_Game.GSC_GAME.MPrefab[(int)MPREFAB.ParticleDelta2];
             } else {
-                g = SC_Game.GSC_GAME.MPrefab[3];
+                g = SC_Game.GSC_GAME.MPrefab[(int)MPREFAB.ParticleDelta];
             }
 
 
