@@ -7,7 +7,7 @@ using UnityEngine;
 public class SC_SOUND : MonoBehaviour {
     static private SC_SOUND instance = null;
 
-    static public float VolumeBbm = 1f;
+    static public float VolumeBgm = 1f;
     static public float VolumeSe = 1f;
 
     GameObject BgmObj;
@@ -128,9 +128,8 @@ public class SC_SOUND : MonoBehaviour {
 
     public static void SeAllStop(SE_NUM num) {
         int i;
-        // Stops only the first five effects whatever argument is passed, and needs at least five
-        // SE clips.
-        for (i = 0; i < 5; i++) {
+        // Stops every effect of SE_NUM whatever argument is passed, and needs a clip for each.
+        for (i = 0; i < (int)SE_NUM.SE_NUM; i++) {
             AudioSourceSE[i].Stop();
         }
     }
