@@ -9,7 +9,7 @@ public class DebugTests : Fresh {
     }
 
     [Fact]
-    public void J11_DebugButtonsSetBestScoresAndGoBackToTitle() {
+    public void DebugButtonsSetBestScoresAndGoBackToTitle() {
         FirstScene();
         DebugScene();
         Click("Normal 500");
@@ -37,7 +37,7 @@ public class DebugTests : Fresh {
     }
 
     [Fact]
-    public void J12_TheForceLangButtonCyclesAndPicksTheLanguage() {
+    public void TheForceLangButtonCyclesAndPicksTheLanguage() {
         CultureInfo.CurrentUICulture = new CultureInfo("ja-JP");
         SC_Global.ForceLang = 0;
         FirstScene();

@@ -4,7 +4,7 @@ using Xunit;
 
 public class GameTests : Fresh {
     [Fact]
-    public void J8_ABallDestroysABlock_LeavesAParticleWhereItStood_PlaysTheHitAndScores() {
+    public void ABallDestroysABlock_LeavesAParticleWhereItStood_PlaysTheHitAndScores() {
         FirstScene();
         GameScene();
         var block = Block("Block");
@@ -35,7 +35,7 @@ public class GameTests : Fresh {
     }
 
     [Fact]
-    public void J9_ARedBlockSpawnsABallMovingAtBPowAndLeavesTheOtherParticle() {
+    public void ARedBlockSpawnsABallMovingAtBPowAndLeavesTheOtherParticle() {
         FirstScene();
         GameScene();
         var red = Block("BlockRed");
@@ -52,7 +52,7 @@ public class GameTests : Fresh {
     }
 
     [Fact]
-    public void J10_ABallBelowMinusTenIsDestroyedAtItsNextUpdate_OneAboveStays() {
+    public void ABallBelowMinusTenIsDestroyedAtItsNextUpdate_OneAboveStays() {
         FirstScene();
         var lost = Ball();
         var kept = Ball();

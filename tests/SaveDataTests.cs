@@ -6,7 +6,7 @@ using Xunit;
 
 public class SaveDataTests : Fresh {
     [Fact]
-    public void J1_FirstSaveDataLoadsDefaultsAndIsKept_ALaterCopyDestroysItself() {
+    public void FirstSaveDataLoadsDefaultsAndIsKept_ALaterCopyDestroysItself() {
         SC_SaveData.PlayCount = 7;
         SC_SaveData.Vol_Se = 0;
         FirstScene();
@@ -23,7 +23,7 @@ public class SaveDataTests : Fresh {
     }
 
     [Fact]
-    public void J2_StageResultKeepsOnlyAStrictlyHigherBestAndCountsEveryPlay() {
+    public void StageResultKeepsOnlyAStrictlyHigherBestAndCountsEveryPlay() {
         FirstScene();
         SC_Global.Difficulty = DIFFICULTY.Normal;
         Assert.True(SC_SaveData.StageResult(10));
@@ -46,7 +46,7 @@ public class SaveDataTests : Fresh {
     }
 
     [Fact]
-    public void J3_OptionsAndVideoCountAreReadBackAtTheNextStart() {
+    public void OptionsAndVideoCountAreReadBackAtTheNextStart() {
         FirstScene();
         SC_SaveData.Vol_Bgm = 0.25f;
         SC_SaveData.Vol_Se = 0.5f;
@@ -58,7 +58,7 @@ public class SaveDataTests : Fresh {
     }
 
     [Fact]
-    public void J4_AFinishedRewardedVideoAddsOneViewAndSavesIt() {
+    public void AFinishedRewardedVideoAddsOneViewAndSavesIt() {
         FirstScene();
         Advertisement.viewerResult = ShowResult.Finished;
         SC_UnityAds.ShowRewardedAd();

@@ -5,7 +5,7 @@ using Xunit;
 
 public class SoundTests : Fresh {
     [Fact]
-    public void J5_FirstSoundLoadsEveryClipInEnumOrderOntoOneKeptObject_ALaterCopyDestroysItself() {
+    public void FirstSoundLoadsEveryClipInEnumOrderOntoOneKeptObject_ALaterCopyDestroysItself() {
         FirstScene();
         Application.LoadLevel("SceneTitle");
         var copy = new GameObject("Sound").AddComponent<SC_SOUND>();
@@ -16,7 +16,7 @@ public class SoundTests : Fresh {
     }
 
     [Fact]
-    public void J6_TheTitleMusicLoopsAloneAfterASceneChange() {
+    public void TheTitleMusicLoopsAloneAfterASceneChange() {
         FirstScene();
         SC_SOUND.BgmPlay(BGM_NUM.BGM_000);
         Scene("SceneTitle");
@@ -41,7 +41,7 @@ public class SoundTests : Fresh {
     }
 
     [Fact]
-    public void J7_SoundCallsSetVolumeAndPitch_BgmPlayStopsTheRestAndLoops() {
+    public void SoundCallsSetVolumeAndPitch_BgmPlayStopsTheRestAndLoops() {
         FirstScene();
         SC_SaveData.Vol_Se = 0.5f;
         SC_SaveData.Vol_Bgm = 0.25f;

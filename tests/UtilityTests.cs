@@ -5,7 +5,7 @@ using Xunit;
 
 public class UtilityTests : Fresh {
     [Fact]
-    public void J13_Utilities() {
+    public void UtilitiesRoundDownStripClonesMapToScreenResizeAndLogTheScene() {
         Application.LoadLevel("SceneTitle");
         new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         Screen.width = 1920;
